@@ -15,7 +15,7 @@ namespace TaoBaoCrawler
         static RestAPIClient()
         {
             // The first client starts at the DoMain address from settings.
-            _Client = new RestSharp.RestClient(TaoBaoCrawler.Properties.Settings.Default.DoMain);
+            _Client = new RestSharp.RestClient(TaoBaoCrawler.Default.DoMain);
 
             //支持Cookie对象模式
             _Client.CookieContainer = new System.Net.CookieContainer();
