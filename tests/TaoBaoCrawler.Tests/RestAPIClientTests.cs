@@ -1,8 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using RestSharp;
 using Xunit;
 
@@ -11,29 +8,16 @@ namespace TaoBaoCrawler.Tests
 	public class RestAPIClientTests
 	{
 		/// <summary>
-		/// Serves 127.0.0.1 on a free port: each request's cookie header is recorded, and the answer
-		/// sets the cookie "site" to the given name.
+		/// Records each request's cookie header and answers with the cookie "site" set to name.
 		/// </summary>
 		private static string Serve(string name, List<string> cookiesSeen)
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			var prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-			probe.Stop();
-			var listener = new HttpListener();
-			listener.Prefixes.Add(prefix);
-			listener.Start();
-			Task.Run(() =>
+			return LocalServer.Start((request, response) =>
 			{
-				while (true)
-				{
-					var context = listener.GetContext();
-					cookiesSeen.Add(context.Request.Headers["Cookie"] ?? "");
-					context.Response.AppendCookie(new Cookie("site", name, "/"));
-					context.Response.Close();
-				}
+				cookiesSeen.Add(request.Headers["Cookie"] ?? "");
+				response.AppendCookie(new Cookie("site", name, "/"));
+				return "";
 			});
-			return prefix;
 		}
 
 		[Fact]
