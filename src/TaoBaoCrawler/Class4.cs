@@ -33,6 +33,7 @@ namespace TaoBaoCrawler
 
 		public Crawler(string proxy = null)
 		{
+			this.proxy = proxy;
 			this.options = new PhantomJSOptions();
 			this.driverService = PhantomJSDriverService.CreateDefaultService(Environment.CurrentDirectory);
 			this.driverService.WebSecurity = false;
@@ -57,7 +58,8 @@ namespace TaoBaoCrawler
 				{
 					this.OnStart(this, new OnStartEventArgs(uri, row));
 				}
-				PhantomJSDriver phantomJSDriver = new PhantomJSDriver(this.driverService, this.options);
+				// Each crawl has its own browser service, as Quit stops and disposes the service of its driver.
+				PhantomJSDriver phantomJSDriver = new PhantomJSDriver(new Crawler(this.proxy).driverService, this.options);
 				try
 				{
 					DateTime now = DateTime.Now;
@@ -98,16 +100,24 @@ namespace TaoBaoCrawler
 				}
 				finally
 				{
-					EventHandler<OnStopEventArgs> onStop = this.OnStop;
-					if (onStop != null)
+					try
 					{
-						onStop(this, new OnStopEventArgs(row));
+						EventHandler<OnStopEventArgs> onStop = this.OnStop;
+						if (onStop != null)
+						{
+							onStop(this, new OnStopEventArgs(row));
+						}
+						phantomJSDriver.Close();
 					}
-					phantomJSDriver.Close();
-					phantomJSDriver.Quit();
+					finally
+					{
+						phantomJSDriver.Quit();
+					}
 				}
 			});
 		}
+
+		private string proxy;
 
 		private PhantomJSOptions options;
 

@@ -1,8 +1,8 @@
 // A stand-in for the PhantomJS headless browser, which can't be had here. It serves the JSON wire
 // protocol routes that Selenium's PhantomJSDriver calls at http://localhost:PORT: /url fetches the
 // page over HTTP, through the proxy when --proxy-type is http, and keeps its body as the page
-// source; /execute has no JavaScript engine, so it takes the script and answers null. It ends when
-// its session is deleted, or on /shutdown.
+// source; /execute has no JavaScript engine, so it takes the script and answers null. It ends on
+// /shutdown.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,9 +43,9 @@ namespace PhantomJS
 					case "GET status":
 					case "POST execute":
 					case "DELETE window":
+					case "DELETE session":
 						Answer(context, 0, null);
 						break;
-					case "DELETE session":
 					case "GET shutdown":
 						Answer(context, 0, null);
 						listener.Close();

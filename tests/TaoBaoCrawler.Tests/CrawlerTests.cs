@@ -88,6 +88,19 @@ namespace TaoBaoCrawler.Tests
 		}
 
 		[Fact]
+		public void CrawlsOfOneCrawlerRunSideBySide()
+		{
+			var crawler = new Crawler();
+			var pages = new List<string>();
+			crawler.OnCompleted += (sender, e) => { lock (pages) pages.Add(e.PageSource); };
+
+			Task.WaitAll(crawler.Start(new Uri(this.site + "first"), null, null, this.row), crawler.Start(new Uri(this.site + "second"), null, null, this.row));
+			crawler.Start(new Uri(this.site + "third"), null, null, this.row).Wait();
+
+			Assert.Equal(new[] { "first", "second", "third" }.Select(name => "<html><body>/" + name + " page</body></html>"), pages.OrderBy(page => page));
+		}
+
+		[Fact]
 		public void CrawlerWithProxyFetchesThroughIt()
 		{
 			var port = LocalServer.FreePort();
