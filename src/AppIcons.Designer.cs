@@ -20,7 +20,7 @@ internal class AppIcons
         {
             if ((object.ReferenceEquals(resourceMan, null)))
             {
-                global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Class1", typeof(AppIcons).Assembly);
+                global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("AppIcons", typeof(AppIcons).Assembly);
                 resourceMan = temp;
             }
             return resourceMan;
