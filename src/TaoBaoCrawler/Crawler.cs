@@ -62,7 +62,7 @@ namespace TaoBaoCrawler
 				PhantomJSDriver phantomJSDriver = new PhantomJSDriver(new Crawler(this.proxy).driverService, this.options);
 				try
 				{
-					DateTime now = DateTime.Now;
+					DateTime startTime = DateTime.Now;
 					phantomJSDriver.Navigate().GoToUrl(uri.ToString());
 					if (script != null)
 					{
@@ -74,15 +74,14 @@ namespace TaoBaoCrawler
 						{
 							operation.Action(phantomJSDriver);
 						}
-						WebDriverWait webDriverWait = new WebDriverWait(phantomJSDriver, TimeSpan.FromMilliseconds((double)operation.Timeout));
+						WebDriverWait webDriverWait = new WebDriverWait(phantomJSDriver, TimeSpan.FromMilliseconds(operation.Timeout));
 						if (operation.Condition != null)
 						{
 							webDriverWait.Until<bool>(operation.Condition);
 						}
 					}
 					int managedThreadId = Thread.CurrentThread.ManagedThreadId;
-					TimeSpan t = DateTime.Now.Subtract(now);
-					long milliseconds = (long)t.TotalMilliseconds;
+					long milliseconds = (long)DateTime.Now.Subtract(startTime).TotalMilliseconds;
 					string pageSource = phantomJSDriver.PageSource;
 					EventHandler<OnCompletedEventArgs> onCompleted = this.OnCompleted;
 					if (onCompleted != null)
