@@ -1,22 +1,14 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Configuration;
-using System.Configuration.Assemblies;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
-using System.Runtime.CompilerServices;
-using System.Runtime.Versioning;
-using System.Resources;
-using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TaoBaoCrawler.Events;
-using TaoBaoCrawler.Properties;
 using OpenQA.Selenium;
 using OpenQA.Selenium.PhantomJS;
-using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.UI;
 
 namespace TaoBaoCrawler
