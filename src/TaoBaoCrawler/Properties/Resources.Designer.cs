@@ -32,7 +32,7 @@ namespace TaoBaoCrawler.Properties
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		internal static object CultureValue
+		internal static object Culture
 		{
 			set
 			{
